@@ -54,6 +54,8 @@ namespace M_P_YEARCONFIG
             // Begins one transaction on the shared connection; every insert below belongs to it.
             System.Data.SqlClient.SqlTransaction sqlTransaction = con.BeginTransaction();
             int times = 0;
+            try
+            {
                foreach(YearConfig  config in configList){
 
                 System.Data.SqlClient.SqlParameter sqlParamConfigCode = new System.Data.SqlClient.SqlParameter("configcode", config.ConfigCode);
@@ -69,6 +71,13 @@ namespace M_P_YEARCONFIG
                 sqlCommand.CommandType = System.Data.CommandType.StoredProcedure;
                     int t =sqlCommand.ExecuteNonQuery();
                     times+=t;
+            }
+            }
+            catch
+            {
+                // An insert that throws rolls the batch back, so no pending transaction is left on the shared connection.
+                sqlTransaction.Rollback();
+                throw;
             }
                 // Commit only when the summed affected-row counts equal the list size, for example
                 // three configs each reporting one row gives 3. An empty list gives 0 == 0, so an

@@ -45,6 +45,9 @@ namespace M_P_YEARCONFIG
             Assert.False(service.AddSomeYearConfig(new List<YearConfig> { Config("A3", "2026", "3"), Config("A1", "2026", "9") }));
             Assert.Null(Stored("A3", "2026"));
             Assert.Equal("1", Stored("A1", "2026"));
+
+            Assert.ThrowsAny<System.Exception>(() => service.AddSomeYearConfig(new List<YearConfig> { Config("A4", "2026", "4"), Config(new string('x', 51), "2026", "5") }));
+            Assert.True(service.AddSomeYearConfig(new List<YearConfig> { Config("A4", "2026", "4") }));
         }
     }
 }
