@@ -13,10 +13,10 @@ namespace M_P_YEARCONFIG
             con = MainForm.con;
         }
         //修改年度配置表
-        public bool Upate(string congCode, string nyear, string confignValues)
+        public bool Upate(string configCode, string nyear, string confignValues)
         {
 
-            System.Data.SqlClient.SqlParameter sqlParamConfigCode = new System.Data.SqlClient.SqlParameter("configcode", congCode);
+            System.Data.SqlClient.SqlParameter sqlParamConfigCode = new System.Data.SqlClient.SqlParameter("configcode", configCode);
             System.Data.SqlClient.SqlParameter sqlParamNyear = new System.Data.SqlClient.SqlParameter("nYear", nyear);
             System.Data.SqlClient.SqlParameter sqlParamConfignValues = new System.Data.SqlClient.SqlParameter("confignValues", confignValues);
             System.Data.SqlClient.SqlParameter[] sqlParams = { sqlParamConfigCode, sqlParamNyear, sqlParamConfignValues };
