@@ -69,8 +69,7 @@ namespace M_P_YEARCONFIG
                 sqlCommand.Transaction = sqlTransaction;
                 sqlCommand.Parameters.AddRange(sqlParams);
                 sqlCommand.CommandType = System.Data.CommandType.StoredProcedure;
-                    int t =sqlCommand.ExecuteNonQuery();
-                    times+=t;
+                    times+=sqlCommand.ExecuteNonQuery();
             }
             }
             catch
